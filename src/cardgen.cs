@@ -465,9 +465,8 @@ public class cardgen : MonoBehaviour
                 theme.x_var1 = 1;
                 print("haiii");
                 obj9.xmas_cardback();
-                // Writes the back-design flag under "xmas_int", the background key, while it is
-                // read from "xmas_int1" above.
-                PlayerPrefs.SetInt("xmas_int", theme.x_var1);
+                // Writes the back-design flag under "xmas_int1", the key it is read from above.
+                PlayerPrefs.SetInt("xmas_int1", theme.x_var1);
             }
         }
 
@@ -1039,6 +1038,7 @@ public class cardgen : MonoBehaviour
         Shop.SetActive(true);
         pop_up_int = 1;
         AnimationPlay = true;
+        StartCoroutine(ShopAnimation());
         GameObject.Find("pop_up_collider").GetComponent<BoxCollider2D>().enabled = true;
         GameObject.Find("pop_up_collider").GetComponent<BoxCollider2D>().size = new Vector2(20f, 10f);
 
