@@ -130,8 +130,14 @@ static class Program
         for (int i = 0; i < 8; i++) Console.WriteLine("foundation " + (i + 1) + ": " + (founds[i].Count > 0 ? founds[i][founds[i].Count - 1].name : "-") + " (" + founds[i].Count + ")");
         foreach (GameObject go in Texts())
             Console.WriteLine("text " + go.name + ": " + go.GetComponent<Text>().text);
+        GameObject first = g.card_array_tmp_first[0];
+        if (first != null)
+            Console.WriteLine("look: background " + GameObject.Find("background").GetComponent<SpriteRenderer>().sprite?.name
+                + ", faces " + first.transform.GetChild(1).GetComponent<SpriteRenderer>().sprite?.name
+                + ", backs " + first.transform.GetChild(0).GetComponent<SpriteRenderer>().sprite?.name);
         if (hint.hint_card != null)
             Console.WriteLine("hint card: " + hint.hint_card.name + " at " + hint.hint_card.transform.position);
+        Console.WriteLine("score: " + time.score_var);
         Console.WriteLine("coins: " + PlayerPrefs.GetFloat("Coin").ToString(CultureInfo.InvariantCulture));
         var open = Scene.Hidden.Select(GameObject.Find).Where(go => go != null).Select(go => go.name).ToList();
         Console.WriteLine("pop-ups: " + (open.Count > 0 ? string.Join(" ", open) : "none"));
