@@ -18,6 +18,7 @@ static class Program
 
     static int Main(string[] args)
     {
+        float? coins = null;
         for (int i = 0; i < args.Length; i++)
         {
             switch (args[i])
@@ -30,12 +31,13 @@ static class Program
                     Menu.IsChallengeMode = true;
                     ListBox.BetAmount = int.Parse(args[++i]);
                     ListBox.BetTime = int.Parse(args[++i]);
-                    float coins = i + 1 < args.Length && !args[i + 1].StartsWith("--") ? float.Parse(args[++i], CultureInfo.InvariantCulture) : 0f;
-                    if (!PlayerPrefs.HasKey("Coin")) PlayerPrefs.SetFloat("Coin", coins);
+                    coins = i + 1 < args.Length && !args[i + 1].StartsWith("--") ? float.Parse(args[++i], CultureInfo.InvariantCulture) : 0f;
                     break;
                 default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
             }
         }
+        // The wallet lives in the data folder, which a later option may name.
+        if (coins != null && !PlayerPrefs.HasKey("Coin")) PlayerPrefs.SetFloat("Coin", coins.Value);
         Engine.sceneBuilder = Scene.Build;
         Scene.Build(2);
         string line;

@@ -17,7 +17,7 @@ static class Scene
         "CoinLoss", "AutomaticHint", "WarningPopUp", "pop_ups", "pop1", "pop2", "new_", "opt", "rul", "statistics",
         "pop_up", "image1", "image2", "image3", "image4", "image5", "thank_image", "rate_pop_up", "final_pop_up",
         "TimeOver", "Winner", "Loser", "CoinAnimation1", "CoinAnimation2", "effect", "pop_up_bg", "won_anim",
-        "won_anim1", "theme_pop_up", "Flag" };
+        "won_anim1", "theme_pop_up", "Flag", "ShopObjects_0", "ShopObjects_1", "ShopObjects_2" };
 
     // Fields that name one scene object under another name.
     static readonly Dictionary<string, string> Alias = new Dictionary<string, string> {
@@ -118,6 +118,10 @@ static class Scene
         foreach (MonoBehaviour s in wired) Wire(s);
         foreach (GameObject b in Instance<cardgen>().ClassicModeButtons) Part(b, typeof(Button));
         foreach (GameObject b in Instance<cardgen>().ChallengeModeButtons) Part(b, typeof(Button));
+        // The coin costs sit on the challenge undo and hint buttons, the shop's items in the shop.
+        Obj("UndoCoin").transform.SetParent(Obj("ChallengeModeButtons_0").transform);
+        Obj("HintCoin").transform.SetParent(Obj("ChallengeModeButtons_1").transform);
+        foreach (Image item in Instance<cardgen>().ShopObjects) item.transform.SetParent(Obj("Shop").transform);
         Obj("Blocker").AddComponent<BoxCollider2D>().size = new Vector2(20, 12);
         Obj("rul").transform.localScale = new Vector3(0.95f, 0.95f, 1f);
         foreach (string name in Hidden) Obj(name).SetActive(false);
