@@ -58,10 +58,7 @@ public class RuleTests
     {
         var t = new Table();
         t.Run("--seed 1", "wait 1");
-        // All but the last king on the foundations; that king is the stock.
-        var founds = Enumerable.Range(0, 8).Select(f => Table.Suit(f / 4, f % 4)).ToArray();
-        founds[7].RemoveAt(12);
-        var save = Table.Layout(Table.Empty(10), founds, new List<int> { 103 });
+        SAVE save = Table.NearWon();
         t.Save(save);
         t.Run("--seed 1", "wait 3", "tap rem_1", "wait 1", "tap diamond_13", "wait 1");
         t.Run("--seed 1", "wait 8", "press pop_up_script.Statistics", "show");

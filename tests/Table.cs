@@ -99,5 +99,13 @@ sealed class Table
     /// <summary>Suit s (0 spade to 3 diamond) of deck d, ace first.</summary>
     public static List<int> Suit(int d, int s) => Enumerable.Range(52 * d + 13 * s, 13).ToList();
 
+    /// <summary>All foundations full but the second deck's king of diamonds, which is alone in the stock.</summary>
+    public static SAVE NearWon()
+    {
+        List<int>[] f = Enumerable.Range(0, 8).Select(i => Suit(i / 4, i % 4)).ToArray();
+        f[7].RemoveAt(12);
+        return Layout(Empty(10), f, new List<int> { 103 });
+    }
+
     public static List<int>[] Empty(int n) => Enumerable.Range(0, n).Select(_ => new List<int>()).ToArray();
 }

@@ -3,14 +3,6 @@ using System.Text.RegularExpressions;
 /// <summary>The classic and challenge wins, their animations and the other animations, as a user drives them.</summary>
 public class WinTests
 {
-    // All foundations full but the second deck's king of diamonds, which is alone in the stock.
-    static SAVE NearWon()
-    {
-        List<int>[] f = Enumerable.Range(0, 8).Select(i => Table.Suit(i / 4, i % 4)).ToArray();
-        f[7].RemoveAt(12);
-        return Table.Layout(Table.Empty(10), f, new List<int> { 103 });
-    }
-
     // The output lines that start so, in order, with their runs of blanks made one.
     static string[] Lines(Table t, string prefix) =>
         t.Output.Split('\n').Where(l => l.StartsWith(prefix)).Select(l => Regex.Replace(l.Trim(), @"\s+", " ")).ToArray();
@@ -22,7 +14,7 @@ public class WinTests
     {
         var t = new Table();
         t.Run("--seed 1", "wait 1");
-        t.Save(NearWon());
+        t.Save(Table.NearWon());
         t.Run("--seed 1 --online", [.. WinLast, "wait 2", "show", "wait 20", "show"]);
         Assert.Contains("sound win_sound", t.Output);
         Assert.Contains("text skip: TOUCH TO SKIP", t.Output);
@@ -30,12 +22,9 @@ public class WinTests
         Assert.False(File.Exists(Path.Combine(t.Data, "gamesave.save")));
         t.NoErrors();
 
-        // The next start deals anew; the statistics hold the win, its moves and its time.
-        t.Run("--seed 1", "wait 8", "press pop_up_script.Statistics", "show");
+        // The next start deals anew.
+        t.Run("--seed 1", "wait 8", "show");
         for (int c = 1; c <= 10; c++) Assert.Equal(4, t.Column(c).Length);
-        Assert.Equal("1", t.Last("text wins:"));
-        Assert.Equal("2", t.Last("text moves:"));
-        Assert.Equal("00:00:03", t.Last("text times:"));
     }
 
     [Fact]
@@ -43,7 +32,7 @@ public class WinTests
     {
         var t = new Table();
         t.Run("--seed 1", "wait 1");
-        t.Save(NearWon());
+        t.Save(Table.NearWon());
         string[] again = { "press cardgen.quit_game", "press cardgen.no", "wait 8" };
         t.Run("--seed 1 --online", [
             .. WinLast, "wait 2", "tap hintcollider", "wait 1", "show",        // win 1: the smiley, skipped
