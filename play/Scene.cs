@@ -71,8 +71,10 @@ static class Scene
         Make("new_pos", null, 0, 1, -60);
         Make("opt_pos", null, 0, -1, -60);
         Box(Make("pop_up_collider", null, 0, 0, -60), 9, 5).enabled = false;
-        GameObject hintcollider = Make("hintcollider", null, 0, 0, 50);
-        Box(hintcollider, 20, 12);
+        // Its place is a corner clear of the cards and of the pop-ups' colliders, so a tap there is a
+        // tap on the table; the box still covers the whole table.
+        GameObject hintcollider = Make("hintcollider", null, -8.5f, 4.7f, 50);
+        Box(hintcollider, 20, 12).offset = new Vector2(8.5f, -4.7f);
         wired.Add(Script<hint_stop>(hintcollider));
         GameObject cardpos = Make("cardpos", null, 5.6f, -3.6f, 0);
         wired.Add(Script<cardgen>(cardpos));
@@ -120,6 +122,7 @@ static class Scene
         foreach (GameObject b in Instance<cardgen>().ChallengeModeButtons) Part(b, typeof(Button));
         Obj("Blocker").AddComponent<BoxCollider2D>().size = new Vector2(20, 12);
         Obj("rul").transform.localScale = new Vector3(0.95f, 0.95f, 1f);
+        foreach (string text in new[] { "wins", "moves", "times" }) Obj(text).transform.SetParent(Obj("statistics").transform);
         foreach (string name in Hidden) Obj(name).SetActive(false);
         Engine.EndLoad();
     }

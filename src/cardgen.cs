@@ -12,7 +12,7 @@ public class cardgen : MonoBehaviour
     public GameObject[] card_array_tmp_first = new GameObject[104];
     private GameObject[] card_array = new GameObject[104];
     private GameObject[] card_array_tmp = new GameObject[104];
-    private string LeaderBoardCoinId = "YOUR_LEADERBOARD_ID";
+    private string LeaderBoardCoinId = "LEADERBOARD_COINS_ID";
     public List<GameObject> playing_cards = new List<GameObject>();
     public List<GameObject> remain_cards = new List<GameObject>();
     public List<GameObject>
