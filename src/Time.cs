@@ -288,7 +288,7 @@ public class time : MonoBehaviour
 
             InterstitialAd.ShowInterstitial();
             // Posts the coin balance cast to int.
-            lb.GoogleLeaderboardUpdate("YOUR_LEADERBOARD_ID", (int)obj.coin);
+            lb.GoogleLeaderboardUpdate("LEADERBOARD_COINS_ID", (int)obj.coin);
             _audio.gamesounds_source.mute = true;
             _audio.bg_source.mute = true;
             _audio.bg_source1.mute = true;

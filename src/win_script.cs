@@ -333,7 +333,7 @@ public class win_script : MonoBehaviour
 		// Coins are credited only after the coin animation finishes, about 2.15 s after the popup
 		// opens. Stopping coroutines before then would lose the payout.
 		obj.coin=obj.coin+(MultiplicationFactor*ListBox.BetAmount);
-		lb.GoogleLeaderboardUpdate ("YOUR_LEADERBOARD_ID", (int)obj.coin);
+		lb.GoogleLeaderboardUpdate ("LEADERBOARD_COINS_ID", (int)obj.coin);
 		obj.DisplayCoin ();
 	}
 	public GameObject rate_pop_up;

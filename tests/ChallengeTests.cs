@@ -4,10 +4,6 @@ public class ChallengeTests
     const string Start = "wait 8";
     const string Tip = "press cardgen.do_close";
 
-    /// <summary>Every line of the output that starts with this prefix, in order.</summary>
-    static string[] All(Table t, string prefix) =>
-        t.Output.Split('\n').Select(l => l.TrimEnd('\r')).Where(l => l.StartsWith(prefix)).ToArray();
-
     [Fact]
     public void ChallengeCountsDownAndAtZeroLosesThenEscapeTwiceQuits()
     {
@@ -15,19 +11,19 @@ public class ChallengeTests
         t.Run("--seed 1 --online --challenge 100 6 1000", Start, Tip, "wait 2", "show", "wait 2", "show");
         Assert.Equal("1000", t.Last("text CoinsTextDisplay:"));
         Assert.Equal("10", t.Last("text UndoCoin:"));
-        Assert.Equal(new[] { "text timetext: Time Remaining : 00:00:06", "text timetext: Time Remaining : 00:00:04" },
-            All(t, "text timetext:"));
+        Assert.Equal(new[] { "Time Remaining : 00:00:06", "Time Remaining : 00:00:04" },
+            t.All("text timetext:"));
         t.NoErrors();
 
         t.Run("--seed 1 --online --challenge 100 6 1000", Start, "wait 9", "show", "tap rem_1",
             "key escape", "show", "wait 1", "key escape", "show");
-        Assert.Equal(new[] { "pop-ups: PopUpGameOver TimeOver Loser", "pop-ups: TouchAgainQuit PopUpGameOver TimeOver Loser" },
-            All(t, "pop-ups:"));
+        Assert.Equal(new[] { "PopUpGameOver TimeOver Loser", "TouchAgainQuit PopUpGameOver TimeOver Loser" },
+            t.All("pop-ups:"));
         Assert.Equal("Time Remaining : 00:00:00", t.Last("text timetext:"));
         Assert.Null(t.Last("text UndoCoin:"));
         Assert.Matches(@"You Lose\r?\ninterstitial ad shown \(stand-in\)\r?\nUpdate dailyScore Success", t.Output);
         // The board is cleared: the stock pile is gone, so there is nothing named rem_1 to tap.
-        Assert.Equal(new[] { "error: no object named rem_1" }, All(t, "error:"));
+        Assert.Equal(new[] { "no object named rem_1" }, t.All("error:"));
         Assert.EndsWith("quit", t.Output.TrimEnd());
     }
 
@@ -37,7 +33,7 @@ public class ChallengeTests
         var t = new Table();
         t.Run("--seed 1 --challenge 100 300 1000", Start, Tip, "wait 1", "tap diamond_1", "wait 1",
             "press undo_script.UndoButton", "wait 2", "show", "press hint.HintButton", "wait 3", "show");
-        Assert.Equal(new[] { "coins: 990", "coins: 980" }, All(t, "coins:"));
+        Assert.Equal(new[] { "990", "980" }, t.All("coins:"));
         Assert.Equal("980", t.Last("text CoinsTextDisplay:"));
         t.NoErrors();
 
@@ -45,7 +41,7 @@ public class ChallengeTests
         poor.Run("--seed 1 --challenge 100 300 5", Start, Tip, "wait 1", "tap diamond_1", "wait 1",
             "press undo_script.UndoButton", "show", "press cardgen.CloseShopVideoAdButton", "show",
             "press hint.HintButton", "show", "press cardgen.CloseShopVideoAd", "press cardgen.CloseLeaveTable", "show");
-        Assert.Equal(new[] { "pop-ups: NoCoin", "pop-ups: none", "pop-ups: NoCoin", "pop-ups: none" }, All(poor, "pop-ups:"));
+        Assert.Equal(new[] { "NoCoin", "none", "NoCoin", "none" }, poor.All("pop-ups:"));
         Assert.Equal("diamond_1 (1)", poor.Last("foundation 4:"));
         Assert.Equal("5", poor.Last("text CoinsTextDisplay:"));
         poor.NoErrors();
@@ -57,8 +53,8 @@ public class ChallengeTests
         var t = new Table();
         t.Run("--seed 1 --challenge 100 300 1000", Start, Tip, "press cardgen.ShopPopUp", "show",
             "wait 1.5", "show", "wait 1.5", "show", "wait 1.5", "show", "press cardgen.CloseShop", "show");
-        Assert.Equal(new[] { "pop-ups: Shop ShopObjects_0", "pop-ups: Shop ShopObjects_1", "pop-ups: Shop ShopObjects_2",
-            "pop-ups: Shop ShopObjects_0", "pop-ups: none" }, All(t, "pop-ups:"));
+        Assert.Equal(new[] { "Shop ShopObjects_0", "Shop ShopObjects_1", "Shop ShopObjects_2",
+            "Shop ShopObjects_0", "none" }, t.All("pop-ups:"));
         t.NoErrors();
     }
 
@@ -111,7 +107,7 @@ public class ChallengeTests
         Assert.Equal("none", t.Last("pop-ups:"));
 
         var offline = Stored();
-        offline.Run("--seed 1", Start, Tip, "press pop_up_script.Statistics", "press pop_up_script.shut_statistics",
+        offline.Run("--seed 1", Start, Tip, "press pop_up_script.Statistics", "show", "press pop_up_script.shut_statistics",
             "press leaderboard.OnShowLeaderBoard", "press leaderboard.LeaderBoardWin", "show");
         Assert.DoesNotContain("Login", offline.Output);
         Assert.DoesNotContain("leaderboard ", offline.Output);
@@ -126,8 +122,8 @@ public class ChallengeTests
         var t = new Table();
         t.Run("--seed 1", Start, Tip, "press rate_it_script.submit", "show", "press rate_it_script.rating_3", "show",
             "press rate_it_script.submit", "show", "wait 2.1", "show");
-        Assert.Equal(new[] { "pop-ups: none", "pop-ups: image1 image2 image3", "pop-ups: image1 image2 image3 thank_image",
-            "pop-ups: image1 image2 image3 thank_image final_pop_up" }, All(t, "pop-ups:"));
+        Assert.Equal(new[] { "none", "image1 image2 image3", "image1 image2 image3 thank_image",
+            "image1 image2 image3 thank_image final_pop_up" }, t.All("pop-ups:"));
         Assert.DoesNotContain("open ", t.Output);
 
         var five = new Table();

@@ -4,10 +4,6 @@ public class PanelTests
     const string Start = "wait 8";
     const string Tip = "press cardgen.do_close";
 
-    // What each show printed after this prefix, in order.
-    static string[] Shown(Table t, string prefix) =>
-        t.Output.Split('\n').Where(l => l.StartsWith(prefix)).Select(l => l.Substring(prefix.Length).Trim()).ToArray();
-
     [Fact]
     public void NewDealAsksOnceThenDealsAFreshGame()
     {
@@ -17,19 +13,19 @@ public class PanelTests
             "press pop_up_script.new_deal", "wait 1", "tap hintcollider", "wait 1", "show",
             "press hint_stop.popups", "wait 1", "show", "press hint_stop.closes", "wait 1", "show",
             "press hint_stop.popups", Start, "show");
-        Assert.Equal(new[] { "new_", "none", "none", "pop_ups", "none", "none" }, Shown(t, "pop-ups:"));
-        string[] first = Shown(t, "column 1:");
+        Assert.Equal(new[] { "new_", "none", "none", "pop_ups", "none", "none" }, t.All("pop-ups:"));
+        string[] first = t.All("column 1:");
         Assert.NotEqual(first[0], first[^1]);
-        string[] moves = Shown(t, "text movetext:");
+        string[] moves = t.All("text movetext:");
         Assert.Equal(("Moves : 1", "Moves : 0"), (moves[0], moves[^1]));
         t.NoErrors();
 
         // The fresh deal is the one saved, and the question is not asked again.
         t.Run("--seed 1", "wait 3", "show", "press hint_stop.popups", Start, "show");
-        string[] next = Shown(t, "column 1:");
+        string[] next = t.All("column 1:");
         Assert.Equal(first[^1], next[0]);
         Assert.NotEqual(next[0], next[1]);
-        Assert.Equal(new[] { "none", "none" }, Shown(t, "pop-ups:"));
+        Assert.Equal(new[] { "none", "none" }, t.All("pop-ups:"));
     }
 
     [Fact]

@@ -54,14 +54,14 @@ public class PlayTests
             "tap club_1", "wait 1", "show" }.Concat(dealAll).Concat(new[] { "show", "tap stock", "wait 1", "show",
             "tap rem_1", "wait 1", "show", "press undo_script.UndoButton", "wait 1", "show",
             "press undo_script.UndoButton", "wait 1", "show" }).ToArray());
-        string[] stock = t.Output.Split('\n').Where(l => l.StartsWith("stock:")).Select(l => l.Trim()).ToArray();
-        Assert.Equal("stock: 63 waste: 1 top club_1", stock[0]);
-        Assert.Equal("stock: 63 waste: 0 top -", stock[1]);
-        Assert.StartsWith("stock: 0 waste: 63 top", stock[2]);
-        Assert.Equal("stock: 63 waste: 0 top -", stock[3]);
+        string[] stock = t.All("stock:");
+        Assert.Equal("63 waste: 1 top club_1", stock[0]);
+        Assert.Equal("63 waste: 0 top -", stock[1]);
+        Assert.StartsWith("0 waste: 63 top", stock[2]);
+        Assert.Equal("63 waste: 0 top -", stock[3]);
         // The recycled stock deals in the same order as before.
-        Assert.Equal("stock: 62 waste: 1 top club_10", stock[4]);
-        Assert.Equal("stock: 63 waste: 0 top -", stock[5]);
+        Assert.Equal("62 waste: 1 top club_10", stock[4]);
+        Assert.Equal("63 waste: 0 top -", stock[5]);
         Assert.Equal(stock[2], stock[6]);
         Assert.Equal("club_1 (1)", t.Last("foundation 3:"));
         t.NoErrors();
@@ -99,7 +99,7 @@ public class PlayTests
     {
         var t = new Table();
         t.Run("--seed 1", Deal, "press cardgen.do_close", "wait 6", "show", "tap diamond_1", "wait 1", "show");
-        Assert.Equal("Time : 00:00:05", t.Output.Split('\n').First(l => l.StartsWith("text timetext:")).Substring(15).Trim());
+        Assert.Equal("Time : 00:00:05", t.All("text timetext:")[0]);
         Assert.Equal("Moves : 1", t.Last("text movetext:"));
     }
 }

@@ -33,7 +33,7 @@ public class RuleTests
         var stock = Enumerable.Range(0, 104).Except(columns[0]).Except(columns[1]).ToList();
         t.Save(Table.Layout(columns, Table.Empty(8), stock));
         t.Run("--seed 1", "wait 1", "press print.print_fn", "tap spade_2", "wait 1", "press print.print_fn", "show");
-        string[] tops = t.Output.Split('\n').Where(l => l.Contains("      1    ")).ToArray();
+        string[] tops = t.All("(").Where(l => l.Contains("      1    ")).ToArray();
         Assert.Equal(2, tops.Length);
         Assert.Contains("spade_3", tops[0]);
         Assert.Contains("spade_2", tops[1]);

@@ -32,9 +32,12 @@ sealed class Table
         return Output;
     }
 
+    /// <summary>The rest of every line of the output that starts with this prefix, in order.</summary>
+    public string[] All(string prefix) =>
+        Output.Split('\n').Where(l => l.StartsWith(prefix)).Select(l => l.Substring(prefix.Length).Trim()).ToArray();
+
     /// <summary>The rest of the last line of the output that starts with this prefix.</summary>
-    public string Last(string prefix) =>
-        Output.Split('\n').Select(l => l.TrimEnd('\r')).LastOrDefault(l => l.StartsWith(prefix))?.Substring(prefix.Length).Trim();
+    public string Last(string prefix) => All(prefix).LastOrDefault();
 
     public string[] Column(int n) => Last("column " + n + ":").Split(' ', StringSplitOptions.RemoveEmptyEntries);
     public int Number(string prefix) => int.Parse(Regex.Match(Last(prefix), @"-?\d+").Value);

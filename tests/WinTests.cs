@@ -3,10 +3,6 @@ using System.Text.RegularExpressions;
 /// <summary>The classic and challenge wins, their animations and the other animations, as a user drives them.</summary>
 public class WinTests
 {
-    // The output lines that start so, in order, with their runs of blanks made one.
-    static string[] Lines(Table t, string prefix) =>
-        t.Output.Split('\n').Where(l => l.StartsWith(prefix)).Select(l => Regex.Replace(l.Trim(), @"\s+", " ")).ToArray();
-
     static readonly string[] WinLast = { "wait 3", "tap rem_1", "wait 1", "tap diamond_13" };
 
     [Fact]
@@ -44,8 +40,8 @@ public class WinTests
             "final_pop_up pop_up_bg", "none",
             "Flag", "LeaderBoardPop final_pop_up pop_up_bg",
             "rate_pop_up pop_up_bg",
-            "effect", "LeaderBoardPop final_pop_up pop_up_bg" }, Lines(t, "pop-ups:").Select(l => l.Substring(9)));
-        Assert.Equal(new[] { "sound win_sound", "sound win_sound1", "sound win_sound", "sound win_sound1" }, Lines(t, "sound win"));
+            "effect", "LeaderBoardPop final_pop_up pop_up_bg" }, t.All("pop-ups:"));
+        Assert.Equal(new[] { "win_sound", "win_sound1", "win_sound", "win_sound1" }, t.All("sound win").Select(l => "win" + l));
         Assert.Equal(4, t.Column(1).Length);
         t.NoErrors();
     }
@@ -60,7 +56,7 @@ public class WinTests
         Assert.Equal("05:00", t.Last("text BetTime:"));
         Assert.Equal("04:31", t.Last("text TimeTaken:"));
         Assert.Equal("2300", t.Last("text WinAmount:"));
-        Assert.Equal(new[] { "coins: 5000", "coins: 7300" }, Lines(t, "coins:"));
+        Assert.Equal(new[] { "5000", "7300" }, t.All("coins:"));
         t.NoErrors();
 
         t.Run("--seed 1 --online --challenge 1000 300", win);
@@ -79,7 +75,7 @@ public class WinTests
             "press winning_anim.star_animation", "wait 10", "press winning_anim.butterfly_anim", "wait 12",
             "press winanimate.win_check", "wait 11", "press print.print_fn");
         t.NoErrors();
-        string[] log = Lines(t, "(").Select(l => l.Replace(" (UnityEngine.GameObject)", "")).ToArray();
+        string[] log = t.All("(").Select(l => Regex.Replace("(" + l, @"\s+", " ").Replace(" (UnityEngine.GameObject)", "")).ToArray();
         Assert.Equal(20, log.Length);
         Assert.Equal("(-7.20, 2.25, -0.00) 1 heart_6", log[0]);
         // win_check lays cards 0 to 44 out and leaves the rest stacked at its start corner.
