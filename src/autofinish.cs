@@ -88,83 +88,35 @@ public class autofinish : MonoBehaviour
     // The same order and bookkeeping as a tap to a foundation in gameplay.
     bool to_foundation(GameObject card)
     {
-        string name = "" + face(card);
-        if (card.tag == "spade" && name == "" + gameplay.f1 && gameplay.f1 < 14)
-        {
-            gameplay.found_pos[0].z = gameplay.foundation_position[gameplay.x1];
-            gameplay.x1++;
-            gameplay.found1.Add(card);
-            gameplay.f1++;
-            place(card, 0);
-        }
-        else if (card.tag == "spade" && name == "" + gameplay.f5 && gameplay.f5 < 14)
-        {
-            gameplay.found_pos[4].z = gameplay.foundation_position4[gameplay.x5];
-            gameplay.x5++;
-            gameplay.found5.Add(card);
-            gameplay.f5++;
-            place(card, 4);
-        }
-        else if (card.tag == "heart" && name == "" + gameplay.f2 && gameplay.f2 < 27)
-        {
-            gameplay.found_pos[1].z = gameplay.foundation_position1[gameplay.x2];
-            gameplay.x2++;
-            gameplay.found2.Add(card);
-            gameplay.f2++;
-            place(card, 1);
-        }
-        else if (card.tag == "heart" && name == "" + gameplay.f6 && gameplay.f6 < 27)
-        {
-            gameplay.found_pos[5].z = gameplay.foundation_position5[gameplay.x6];
-            gameplay.x6++;
-            gameplay.found6.Add(card);
-            gameplay.f6++;
-            place(card, 5);
-        }
-        else if (card.tag == "club" && name == "" + gameplay.f3 && gameplay.f3 < 40)
-        {
-            gameplay.found_pos[2].z = gameplay.foundation_position2[gameplay.x3];
-            gameplay.x3++;
-            gameplay.found3.Add(card);
-            gameplay.f3++;
-            place(card, 2);
-        }
-        else if (card.tag == "club" && name == "" + gameplay.f7 && gameplay.f7 < 40)
-        {
-            gameplay.found_pos[6].z = gameplay.foundation_position6[gameplay.x7];
-            gameplay.x7++;
-            gameplay.found7.Add(card);
-            gameplay.f7++;
-            place(card, 6);
-        }
-        else if (card.tag == "diamond" && name == "" + gameplay.f4 && gameplay.f4 < 53)
-        {
-            gameplay.found_pos[3].z = gameplay.foundation_position3[gameplay.x4];
-            gameplay.x4++;
-            gameplay.found4.Add(card);
-            gameplay.f4++;
-            place(card, 3);
-        }
-        else if (card.tag == "diamond" && name == "" + gameplay.f8 && gameplay.f8 < 53)
-        {
-            gameplay.found_pos[7].z = gameplay.foundation_position7[gameplay.x8];
-            gameplay.x8++;
-            gameplay.found8.Add(card);
-            gameplay.f8++;
-            place(card, 7);
-        }
-        else
-            return false;
-        return true;
+        int n = face(card);
+        if (card.tag == "spade")
+            return pile(card, n, ref gameplay.f1, 14, ref gameplay.x1, gameplay.foundation_position, gameplay.found1, 0)
+                || pile(card, n, ref gameplay.f5, 14, ref gameplay.x5, gameplay.foundation_position4, gameplay.found5, 4);
+        if (card.tag == "heart")
+            return pile(card, n, ref gameplay.f2, 27, ref gameplay.x2, gameplay.foundation_position1, gameplay.found2, 1)
+                || pile(card, n, ref gameplay.f6, 27, ref gameplay.x6, gameplay.foundation_position5, gameplay.found6, 5);
+        if (card.tag == "club")
+            return pile(card, n, ref gameplay.f3, 40, ref gameplay.x3, gameplay.foundation_position2, gameplay.found3, 2)
+                || pile(card, n, ref gameplay.f7, 40, ref gameplay.x7, gameplay.foundation_position6, gameplay.found7, 6);
+        return pile(card, n, ref gameplay.f4, 53, ref gameplay.x4, gameplay.foundation_position3, gameplay.found4, 3)
+            || pile(card, n, ref gameplay.f8, 53, ref gameplay.x8, gameplay.foundation_position7, gameplay.found8, 7);
     }
 
-    void place(GameObject card, int pile)
+    // f is the face the pile takes next, x its depth slot.
+    bool pile(GameObject card, int n, ref int f, int end, ref int x, float[] depth, List<GameObject> found, int index)
     {
+        if (n != f || f >= end)
+            return false;
+        gameplay.found_pos[index].z = depth[x];
+        x++;
+        found.Add(card);
+        f++;
         time.move_var++;
         time.score_var += 50;
         _audio.AudioClipPlay(_audio.foundation_sound);
         card.transform.GetChild(1).GetComponent<BoxCollider2D>().enabled = false;
         card.transform.GetChild(1).GetChild(0).gameObject.SetActive(true);
-        LeanTween.move(card, gameplay.found_pos[pile], 0.2f);
+        LeanTween.move(card, gameplay.found_pos[index], 0.2f);
+        return true;
     }
 }
