@@ -54,24 +54,22 @@ namespace UnityEngine
         }
     }
 
-    public class YieldInstruction { }
-
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
-    public sealed class Coroutine : YieldInstruction
+    public sealed class Coroutine
     {
         internal IEnumerator routine;
         internal MonoBehaviour owner;
         internal double resumeAt;
-        internal Func<bool> until;
-        internal bool done;
         internal int steppedFrame;
 
-        internal bool Ready => steppedFrame != Engine.frameCount && (until != null ? until() : Engine.time + 1e-5 >= resumeAt);
+        // A WaitForSeconds resumes once its time has passed; anything else (null, a WWW, which
+        // completes at once) on the next frame.
+        internal bool Ready => steppedFrame != Engine.frameCount && Engine.time + 1e-5 >= resumeAt;
 
         internal void Step()
         {
@@ -79,13 +77,8 @@ namespace UnityEngine
             steppedFrame = Engine.frameCount;
             try { more = routine.MoveNext(); }
             catch (Exception e) { Engine.Report(e); more = false; }
-            if (!more) { done = true; owner.coroutines.Remove(this); return; }
-            object y = routine.Current;
-            until = null;
-            resumeAt = Engine.time + (y is WaitForSeconds w ? w.seconds : 0);
-            if (y is WWW www) until = () => www.isDone;
-            else if (y is AsyncOperation op) until = () => op.isDone;
-            else if (y is Coroutine inner) until = () => inner.done;
+            if (!more) { owner.coroutines.Remove(this); return; }
+            resumeAt = Engine.time + (routine.Current is WaitForSeconds w ? w.seconds : 0);
         }
     }
 
@@ -98,7 +91,6 @@ namespace UnityEngine
         public static bool quitRequested;
         /// <summary>Builds scene 2; the host sets it. Other scene indexes end the run.</summary>
         public static Action<int> sceneBuilder;
-        public static Action<string> output = Console.WriteLine;
         internal static bool loading;
 
         static readonly List<GameObject> objects = new List<GameObject>();
@@ -118,7 +110,7 @@ namespace UnityEngine
             internal Invocation(string method, double due, float rate) { this.method = method; this.due = due; this.rate = rate; }
         }
 
-        public static void Print(string line) => output(line);
+        public static void Print(string line) => Console.WriteLine(line);
         internal static void Report(Exception e) => Print("error: " + e.GetType().Name + ": " + e.Message + " " + e.StackTrace?.Split('\n').FirstOrDefault()?.Trim());
 
         internal static void Register(GameObject go) { objects.Add(go); Index(go, go.name); }
@@ -223,7 +215,7 @@ namespace UnityEngine
         }
 
         /// <summary>Runs Awake on the scripts of an active hierarchy that have not had it, and queues Start.</summary>
-        public static void Wake(GameObject root)
+        internal static void Wake(GameObject root)
         {
             foreach (MonoBehaviour m in root.GetComponentsInChildren<MonoBehaviour>())
             {
@@ -246,9 +238,7 @@ namespace UnityEngine
 
         internal static void RequestScene(int index) => pendingScene = index;
 
-        static IEnumerable<MonoBehaviour> Live() =>
-            objects.ToArray().SelectMany(g => g.components.OfType<MonoBehaviour>().ToArray())
-                .Where(m => !m.destroyed && m.gameObject.activeInHierarchy);
+        static MonoBehaviour[] Scripts() => objects.ToArray().SelectMany(g => g.components.OfType<MonoBehaviour>()).ToArray();
 
         /// <summary>Sets the pointer for the next frame: its screen position and whether it is held.</summary>
         public static void Pointer(Vector3 screen, bool held)
@@ -281,9 +271,10 @@ namespace UnityEngine
             mouseWasHeld = mouseHeld;
 
             LeanTween.Advance();
-            foreach (MonoBehaviour m in Live().ToArray()) if (m.enabled && m.started && !m.destroyed && m.gameObject.activeInHierarchy) m.Call("Update");
+            foreach (MonoBehaviour m in Scripts())
+                if (m.enabled && m.started && !m.destroyed && m.gameObject.activeInHierarchy) m.Call("Update");
 
-            foreach (MonoBehaviour m in objects.ToArray().SelectMany(g => g.components.OfType<MonoBehaviour>().ToArray()))
+            foreach (MonoBehaviour m in Scripts())
                 foreach (Invocation i in m.invokes.ToArray())
                 {
                     if (m.destroyed || i.due > time + 1e-5 || !m.invokes.Contains(i)) continue;
@@ -291,7 +282,7 @@ namespace UnityEngine
                     m.Call(i.method);
                 }
 
-            foreach (MonoBehaviour m in objects.ToArray().SelectMany(g => g.components.OfType<MonoBehaviour>().ToArray()))
+            foreach (MonoBehaviour m in Scripts())
                 foreach (Coroutine c in m.coroutines.ToArray())
                     if (!m.destroyed && m.coroutines.Contains(c) && c.Ready) c.Step();
 

@@ -121,13 +121,13 @@ namespace UnityEngine
     {
         public WWW(string url) { this.url = url; }
         public readonly string url;
-        public bool isDone => true;
         public string error => "no request leaves this machine (" + url + ")";
     }
 
+    /// <summary>A scene load; it ends with the frame, and with it the scene that waits on it.</summary>
     public class AsyncOperation
     {
-        public bool isDone { get; internal set; }
+        public bool isDone => false;
     }
 }
 

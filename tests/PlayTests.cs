@@ -42,6 +42,11 @@ public class PlayTests
         Assert.Equal("club_5", t.Last("column 5:"));
         Assert.Equal("diamond_9", t.Last("column 6:"));
         Assert.Equal("Moves : 3", t.Last("text movetext:"));
+
+        // A tapped card that fits no foundation or column top goes to the first empty column.
+        t.Run("--seed 1", "wait 1", "tap diamond_9", "wait 1", "show");
+        Assert.Equal("diamond_9", t.Last("column 2:"));
+        Assert.Equal("", t.Last("column 6:"));
         t.NoErrors();
     }
 
