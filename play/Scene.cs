@@ -114,16 +114,17 @@ static class Scene
         Sprite(Make("marker", front, 0, 0, -0.001f)).gameObject.SetActive(false);
         Engine.MakePrefab(card);
         Engine.MakePrefab(front);
-        Instance<cardgen>().card = card;
-        Instance<cardgen>().front = front;
+        cardgen table = Instance<cardgen>();
+        table.card = card;
+        table.front = front;
 
         foreach (MonoBehaviour s in wired) Wire(s);
-        foreach (GameObject b in Instance<cardgen>().ClassicModeButtons) Part(b, typeof(Button));
-        foreach (GameObject b in Instance<cardgen>().ChallengeModeButtons) Part(b, typeof(Button));
+        foreach (GameObject b in table.ClassicModeButtons) Part(b, typeof(Button));
+        foreach (GameObject b in table.ChallengeModeButtons) Part(b, typeof(Button));
         // The coin costs sit on the challenge undo and hint buttons, the shop's items in the shop.
         Obj("UndoCoin").transform.SetParent(Obj("ChallengeModeButtons_0").transform);
         Obj("HintCoin").transform.SetParent(Obj("ChallengeModeButtons_1").transform);
-        foreach (Image item in Instance<cardgen>().ShopObjects) item.transform.SetParent(Obj("Shop").transform);
+        foreach (Image item in table.ShopObjects) item.transform.SetParent(Obj("Shop").transform);
         Obj("Blocker").AddComponent<BoxCollider2D>().size = new Vector2(20, 12);
         Obj("rul").transform.localScale = new Vector3(0.95f, 0.95f, 1f);
         foreach (string text in new[] { "wins", "moves", "times" }) Obj(text).transform.SetParent(Obj("statistics").transform);
@@ -241,7 +242,7 @@ static class Scene
         for (Type t = s.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
             foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
             {
-                if (f.GetValue(s) is object current && !(current is Array a && a.Length == 0 && Sizes.ContainsKey(f.Name))) continue;
+                if (f.GetValue(s) != null) continue;
                 string name = Alias.TryGetValue(f.Name, out var other) ? other : f.Name;
                 object value = Value(f.FieldType, name, f.Name == "pos");
                 if (f.FieldType.IsArray)

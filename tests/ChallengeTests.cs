@@ -1,8 +1,7 @@
 /// <summary>The challenge table, coins, the shop, the rewarded video, sign-in, rating and more games.</summary>
 public class ChallengeTests
 {
-    const string Start = "wait 8";
-    const string Tip = "press cardgen.do_close";
+    const string Start = Table.Deal, Tip = Table.Tip;
 
     [Fact]
     public void ChallengeCountsDownAndAtZeroLosesThenEscapeTwiceQuits()

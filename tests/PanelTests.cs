@@ -1,8 +1,7 @@
 /// <summary>The panels and settings: new deal, replay, options, rules, statistics, quit, back and Escape.</summary>
 public class PanelTests
 {
-    const string Start = "wait 8";
-    const string Tip = "press cardgen.do_close";
+    const string Start = Table.Deal, Tip = Table.Tip;
 
     [Fact]
     public void NewDealAsksOnceThenDealsAFreshGame()

@@ -1,7 +1,7 @@
 /// <summary>Play on the table: resume, drag, stock, recycle, undo, hint and clock.</summary>
 public class PlayTests
 {
-    const string Deal = "wait 8";
+    const string Deal = Table.Deal;
 
     [Fact]
     public void SavedGameIsRestoredAtTheNextStartAndItsUndoStillWorks()

@@ -59,18 +59,21 @@ public class RuleTests
         var t = new Table();
         t.Run("--seed 1", "wait 1");
         SAVE save = Table.NearWon();
-        t.Save(save);
-        t.Run("--seed 1", "wait 3", "tap rem_1", "wait 1", "tap diamond_13", "wait 1");
-        t.Run("--seed 1", "wait 8", "press pop_up_script.Statistics", "show");
+        // Wins the saved game after some seconds, then opens the statistics at the next start.
+        void WinAndShowStatistics(string wait)
+        {
+            t.Save(save);
+            t.Run("--seed 1", wait, "tap rem_1", "wait 1", "tap diamond_13", "wait 1");
+            t.Run("--seed 1", "wait 8", "press pop_up_script.Statistics", "show");
+        }
+        WinAndShowStatistics("wait 3");
         Assert.Equal("1", t.Last("text wins:"));
         Assert.Equal("2", t.Last("text moves:"));
         Assert.Equal("00:00:03", t.Last("text times:"));
 
         // A slower second win with more moves keeps the first one's figures.
         save.save_move = 10;
-        t.Save(save);
-        t.Run("--seed 1", "wait 6", "tap rem_1", "wait 1", "tap diamond_13", "wait 1");
-        t.Run("--seed 1", "wait 8", "press pop_up_script.Statistics", "show");
+        WinAndShowStatistics("wait 6");
         Assert.Equal("2", t.Last("text wins:"));
         Assert.Equal("2", t.Last("text moves:"));
         Assert.Equal("00:00:03", t.Last("text times:"));

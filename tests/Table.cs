@@ -8,6 +8,9 @@ using System.Text.RegularExpressions;
 /// </summary>
 sealed class Table
 {
+    /// <summary>Long enough for the deal to settle; the first deal ever then shows the tip, closed by Tip.</summary>
+    public const string Deal = "wait 8", Tip = "press cardgen.do_close";
+
     public readonly string Data = Directory.CreateTempSubdirectory("table").FullName;
     public string Output = "";
 
