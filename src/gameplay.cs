@@ -581,6 +581,8 @@ _audio.AudioClipPlay(_audio.foundation_sound);
                         // loop takes the first one with the same suit and the name move_suc that
                         // is not in the source column and is not the stock top card. The hint
                         // column number is p+1, and the loop stops before the last entry of final.
+                        obj4.final.Clear();
+                        obj4.fin_int.Clear();
                         obj4.hint_calc();
 ////////////////////////////////////////find the hint front card the moved card fits onto/////////
 
@@ -914,6 +916,8 @@ _audio.AudioClipPlay(_audio.foundation_sound);
                         }
                     }
 
+
+                    newposition();
 
                     // Dropped on a column: the card is accepted only if the column's last card is
                     // named move_suc, has the same suit, and the column is not the card's own. Any

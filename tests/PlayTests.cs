@@ -48,6 +48,11 @@ public class PlayTests
         Assert.Equal("diamond_9", t.Last("column 2:"));
         Assert.Equal("", t.Last("column 6:"));
         t.NoErrors();
+
+        // A drop as the first move of a deal lands over the column's last card.
+        t = new Table();
+        t.Run("--seed 32", Deal, Table.Tip, "drag spade_7 spade_8", "wait 1", "press print.print_fn");
+        Assert.StartsWith("(7.20, 1.80", t.Output.Split('\n').Single(l => l.Contains(" 10   spade_7")));
     }
 
     [Fact]

@@ -30,5 +30,11 @@ public class TableTests
         Assert.Equal("club_9 spade_8 diamond_13 spade_12", t.Last("column 3:"));
         Assert.Equal("Moves : 1", t.Last("text movetext:"));
         t.NoErrors();
+
+        // A tap while a hint still runs finds its place afresh and keeps a card that has none.
+        t = new Table();
+        t.Run("--seed 41", Table.Deal, Table.Tip, "tap heart_1", "wait 1", "press hint.HintButton", "wait 0.1",
+            "drag heart_6 heart_7", "wait 0.3", "tap heart_6", "wait 1", "show");
+        Assert.Equal("heart_10 club_10 diamond_4 heart_7 heart_6", t.Last("column 10:"));
     }
 }
