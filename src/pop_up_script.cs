@@ -158,6 +158,7 @@ public class pop_up_script : MonoBehaviour
             LeanTween.moveLocal(opt, new Vector3(0,0,0), 0.2f);
             StartCoroutine(moving());
             LeanTween.moveLocal(opt, OptionsPosition, 0.2f);
+            GameObject.Find("pop_up_collider").GetComponent<BoxCollider2D>().enabled = false;
             cardgen.pop_up_int = 0;
         }
         else

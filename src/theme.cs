@@ -10,6 +10,7 @@ public class theme : MonoBehaviour
 {
     public static int x_var, x_var1;
     public cardgen obj;
+    public audio_manager _audio;
     public GameObject theme_pop_up, background;
     public Sprite[] backgrounds;
     public Sprite xmas_background;
@@ -75,6 +76,20 @@ public class theme : MonoBehaviour
         PlayerPrefs.SetInt("theme_var_2", n);
         x_var1 = 2;
         PlayerPrefs.SetInt("xmas_int1", x_var1);
+    }
+
+    public void theme_open()
+    {
+        if (cardgen.hint_inter == 0 && win_script.won_flag != 8)
+        {
+            _audio.AudioClipPlay(_audio.clk_sound);
+            theme_pop_up.SetActive(true);
+            gameplay.for_hint_flag = 1;
+            cardgen.pop_up_int = 1;
+            GameObject.Find("pop_up_collider").GetComponent<BoxCollider2D>().enabled = true;
+            GameObject.Find("pop_up_collider").GetComponent<BoxCollider2D>().size = new Vector2(14f, 8.5f);
+            GameObject.Find("pop_up_collider").transform.position = GameObject.Find("mid_pos").transform.position;
+        }
     }
 
     public void theme_close()

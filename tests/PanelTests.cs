@@ -92,6 +92,16 @@ public class PanelTests
         Assert.Contains("sound error_sound", t.Output);
         Assert.DoesNotContain("vibrate", t.Output);
         t.NoErrors();
+
+        // Once options closes, a card where the panel was takes a tap again.
+        var columns = Table.Empty(10);
+        columns[4] = Enumerable.Range(1, 12).Reverse().ToList();   // spade king down to 2
+        var founds = Table.Empty(8);
+        founds[0].Add(0);
+        t.Save(Table.Layout(columns, founds, Enumerable.Range(13, 91).ToList()));
+        t.Run("--seed 1", "wait 1", "press pop_up_script.options", "wait 1", "press pop_up_script.opt_shut", "wait 1",
+            "tap spade_2", "wait 1", "show");
+        Assert.Equal("spade_2 (2)", t.Last("foundation 1:"));
     }
 
     [Fact]

@@ -47,7 +47,10 @@ public class RuleTests
     public void PickedThemeIsOnTheTableAfterARestart()
     {
         var t = new Table();
-        t.Run("--seed 1", "wait 8", "press theme.thm3", "press theme.card_img2", "press theme.card_back_img1", "show");
+        t.Run("--seed 1", "wait 8", "press theme.theme_open", "wait 1", "show",
+            "press theme.thm3", "press theme.card_img2", "press theme.card_back_img1", "tap hintcollider", "wait 1", "show");
+        Assert.Contains("theme_pop_up", t.All("pop-ups:")[0]);
+        Assert.Equal("none", t.Last("pop-ups:"));
         Assert.Equal("background backgrounds_2, faces faces3_0, backs cardback2", t.Last("look:"));
         t.Run("--seed 1", "wait 1", "show");
         Assert.Equal("background backgrounds_2, faces faces3_0, backs cardback2", t.Last("look:"));
