@@ -210,8 +210,8 @@ public class leaderboard : MonoBehaviour
 						int moves_actual = PlayerPrefs.GetInt("moving");
 
 						// Moves and time keep the lower value, since fewer is better, e.g. local
-						// 150 and online 170 gives 150.
-						if (leaderboard_moves > moves_actual)
+						// 150 and online 170 gives 150. A board's 0 is no score and leaves the local value.
+						if (leaderboard_moves > moves_actual || leaderboard_moves == 0)
 						{
 							leaderboard_moves = moves_actual;
 						}
@@ -244,7 +244,7 @@ public class leaderboard : MonoBehaviour
 					{
 						int time_actual = PlayerPrefs.GetInt("timing");
 
-						if (leaderboard_time > time_actual)
+						if (leaderboard_time > time_actual || leaderboard_time == 0)
 						{
 							leaderboard_time = time_actual;
 						}

@@ -1,6 +1,6 @@
 // Stand-in for the Google Play Games sign-in and leaderboard SDK and the engine's Social API. No
-// service is reached: Authenticate signs in one local player, ReportScore keeps the highest score
-// of each board in leaderboards.txt beside PlayerPrefs, LoadScores reads it back and
+// service is reached: Authenticate signs in one local player, ReportScore keeps the best score of
+// each board (the lowest on the moves and time boards, else the highest) in leaderboards.txt beside PlayerPrefs, LoadScores reads it back and
 // ShowLeaderboardUI prints the board.
 using System;
 using System.Collections.Generic;
@@ -30,7 +30,8 @@ namespace UnityEngine
         public static void ReportScore(long score, string board, Action<bool> callback)
         {
             Dictionary<string, long> boards = PlayGamesPlatform.Boards();
-            if (!boards.TryGetValue(board, out long best) || score > best) boards[board] = score;
+            bool lowest = board == "LEADERBOARD_MOVES_ID" || board == "LEADERBOARD_TIME_ID";
+            if (!boards.TryGetValue(board, out long best) || (lowest ? score < best : score > best)) boards[board] = score;
             var lines = new List<string>();
             foreach (var kv in boards) lines.Add(kv.Key + "\t" + kv.Value);
             Directory.CreateDirectory(Application.persistentDataPath);

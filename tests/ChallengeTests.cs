@@ -113,6 +113,18 @@ public class ChallengeTests
         Assert.Equal(("12", "150", "00:03:20"), (offline.Last("text wins:"), offline.Last("text moves:"), offline.Last("text times:")));
         Assert.Equal("none", offline.Last("pop-ups:"));
         offline.NoErrors();
+
+        // Empty boards leave the stored best standing; the moves board keeps the fewer moves.
+        var empty = Stored();
+        File.Delete(Path.Combine(empty.Data, "leaderboards.txt"));
+        empty.Run("--seed 1 --online", Start, Tip, "press pop_up_script.Statistics", "show");
+        Assert.Equal(("150", "00:03:20"), (empty.Last("text moves:"), empty.Last("text times:")));
+        File.WriteAllText(Path.Combine(empty.Data, "leaderboards.txt"), "LEADERBOARD_MOVES_ID\t300\nLEADERBOARD_TIME_ID\t900000\n");
+        SAVE save = Table.NearWon();
+        save.save_move = 250;
+        empty.Save(save);
+        empty.Run("--seed 1 --online", "wait 13", "tap rem_1", "wait 1", "tap diamond_13", "wait 1", "press leaderboard.LeaderBoardMove");
+        Assert.Contains("leaderboard LEADERBOARD_MOVES_ID: local_player 252", empty.Output);
     }
 
     [Fact]
