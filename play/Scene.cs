@@ -128,6 +128,8 @@ static class Scene
         Obj("Blocker").AddComponent<BoxCollider2D>().size = new Vector2(20, 12);
         Obj("rul").transform.localScale = new Vector3(0.95f, 0.95f, 1f);
         foreach (string text in new[] { "wins", "moves", "times" }) Obj(text).transform.SetParent(Obj("statistics").transform);
+        foreach (string part in new[] { "image1", "image2", "image3", "image4", "image5", "thank_image", "rate_image", "submit_button", "remind_button" })
+            Obj(part).transform.SetParent(Obj("rate_pop_up").transform);
         foreach (string name in Hidden) Obj(name).SetActive(false);
         Engine.EndLoad();
     }

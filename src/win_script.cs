@@ -594,6 +594,13 @@ public class win_script : MonoBehaviour
 		time.move_var = 312;
 		obj14.temp_time = 272000;
 		obj14.temp_timetext = " 00:04:32 ";
+		// The foundations hold the 104 cards as a played-out game does: suit runs in build order, ace first.
+		var founds = new[] { gameplay.found1, gameplay.found2, gameplay.found3, gameplay.found4, gameplay.found5, gameplay.found6, gameplay.found7, gameplay.found8 };
+		for (int i = 0; i < 8; i++) {
+			founds [i].Clear ();
+			for (int k = 0; k < 13; k++)
+				founds [i].Add (obj.card_array_tmp_first [13 * i + k]);
+		}
 		win ();
 		WinButton.SetActive (false);
 	}

@@ -130,20 +130,27 @@ public class ChallengeTests
     [Fact]
     public void RatingSubmitThanksAndOpensTheStoreOnlyForFiveStars()
     {
-        var t = new Table();
-        t.Run("--seed 1", Start, Tip, "press rate_it_script.submit", "show", "press rate_it_script.rating_3", "show",
+        // The third win online asks for a rating.
+        Table ThirdWin(params string[] then)
+        {
+            var t = new Table();
+            File.WriteAllText(Path.Combine(t.Data, "playerprefs.txt"), "i\twins\t2\n");
+            t.Run("--seed 1 --online", [Start, Tip, "press win_script.win_button", "wait 12", .. then]);
+            return t;
+        }
+        var t = ThirdWin("press rate_it_script.submit", "show", "press rate_it_script.rating_3", "show",
             "press rate_it_script.submit", "show", "wait 2.1", "show");
-        Assert.Equal(new[] { "none", "image1 image2 image3", "image1 image2 image3 thank_image",
-            "image1 image2 image3 thank_image final_pop_up" }, t.All("pop-ups:"));
+        Assert.Equal(new[] { "rate_pop_up pop_up_bg", "image1 image2 image3 rate_pop_up pop_up_bg",
+            "image1 image2 image3 thank_image rate_pop_up pop_up_bg", "final_pop_up pop_up_bg" }, t.All("pop-ups:"));
         Assert.DoesNotContain("open ", t.Output);
 
-        var five = new Table();
-        five.Run("--seed 1", Start, Tip, "press rate_it_script.rating_5", "press rate_it_script.submit", "show", "wait 1.1",
-            "press rate_it_script.rating_2", "press rate_it_script.remind", "show");
-        Assert.Contains("pop-ups: image1 image2 image3 image4 image5 final_pop_up", five.Output);
+        var five = ThirdWin("press rate_it_script.rating_5", "press rate_it_script.submit", "show", "wait 1.1");
+        Assert.Equal("final_pop_up pop_up_bg", five.Last("pop-ups:"));
         Assert.Contains("open https://play.google.com/store/apps/details?id=", five.Output);
-        Assert.Equal("final_pop_up", five.Last("pop-ups:"));
         five.NoErrors();
+
+        var later = ThirdWin("press rate_it_script.rating_2", "press rate_it_script.remind", "show");
+        Assert.Equal("final_pop_up pop_up_bg", later.Last("pop-ups:"));
     }
 
     [Fact]

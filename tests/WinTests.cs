@@ -44,6 +44,12 @@ public class WinTests
         Assert.Equal(new[] { "win_sound", "win_sound1", "win_sound", "win_sound1" }, t.All("sound win").Select(l => "win" + l));
         Assert.Equal(4, t.Column(1).Length);
         t.NoErrors();
+
+        // The win shortcut on a first win lays the smiley out of full foundations.
+        var first = new Table();
+        first.Run("--seed 1", Table.Deal, Table.Tip, "press win_script.win_button", "wait 2", "tap hintcollider", "wait 1", "show");
+        Assert.Equal("final_pop_up pop_up_bg", first.Last("pop-ups:"));
+        first.NoErrors();
     }
 
     [Fact]
