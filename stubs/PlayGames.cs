@@ -1,7 +1,7 @@
 // Stand-in for the Google Play Games sign-in and leaderboard SDK and the engine's Social API. No
 // service is reached: Authenticate signs in one local player, ReportScore keeps the best score of
-// each board (the lowest on the moves and time boards, else the highest) in leaderboards.txt beside PlayerPrefs, LoadScores reads it back and
-// ShowLeaderboardUI prints the board.
+// each board (the lowest on the moves and time boards, else the highest) in leaderboards.txt
+// beside PlayerPrefs, LoadScores reads it back and ShowLeaderboardUI prints the board.
 using System;
 using System.Collections.Generic;
 using System.IO;

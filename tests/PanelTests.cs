@@ -55,14 +55,14 @@ public class PanelTests
     {
         var t = new Table();
         t.Run("--seed 1", Start, Tip, "wait 1", "show");
-        string[] deal = Enumerable.Range(1, 10).Select(c => t.Last("column " + c + ":")).ToArray();
+        string[] deal = t.Columns();
 
         t.Run("--seed 1", "wait 3", "tap diamond_1", "wait 1", "tap rem_1", "wait 1",
             "press replay.popup", "wait 1", "show", "press replay.close", "wait 1", "show",
             "press replay.popup", "wait 1", "press replay.replay_button", "wait 1", "show");
         Assert.Contains("pop-ups: pop_up", t.Output);
         Assert.Contains("stock: 63 waste: 1 top club_1", t.Output);
-        Assert.Equal(deal, Enumerable.Range(1, 10).Select(c => t.Last("column " + c + ":")).ToArray());
+        Assert.Equal(deal, t.Columns());
         Assert.Equal("64 waste: 0 top -", t.Last("stock:"));
         Assert.Equal("Moves : 0", t.Last("text movetext:"));
         Assert.Equal("Time : 00:00:00", t.Last("text timetext:"));

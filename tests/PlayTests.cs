@@ -9,11 +9,10 @@ public class PlayTests
         var t = new Table();
         t.Run("--seed 1", Deal, "press cardgen.do_close", "wait 1", "tap diamond_1", "wait 1",
             "drag heart_6 heart_7", "wait 1", "tap rem_1", "wait 1", "show");
-        string[] before = Enumerable.Range(1, 10).Select(c => t.Last("column " + c + ":"))
-            .Append(t.Last("stock:")).Append(t.Last("foundation 4:")).Append(t.Last("text movetext:")).Append(t.Last("score:")).ToArray();
+        string[] Shown() => t.Columns().Concat(new[] { "stock:", "foundation 4:", "text movetext:", "score:" }.Select(t.Last)).ToArray();
+        string[] before = Shown();
         t.Run("--seed 2", "wait 2", "show");
-        string[] after = Enumerable.Range(1, 10).Select(c => t.Last("column " + c + ":"))
-            .Append(t.Last("stock:")).Append(t.Last("foundation 4:")).Append(t.Last("text movetext:")).Append(t.Last("score:")).ToArray();
+        string[] after = Shown();
         Assert.Equal(before, after);
         Assert.Equal("63 waste: 1 top club_1", t.Last("stock:"));
         t.Run("--seed 2", "wait 1", "press undo_script.UndoButton", "wait 1", "show");

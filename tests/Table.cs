@@ -43,6 +43,7 @@ sealed class Table
     public string Last(string prefix) => All(prefix).LastOrDefault();
 
     public string[] Column(int n) => Last("column " + n + ":").Split(' ', StringSplitOptions.RemoveEmptyEntries);
+    public string[] Columns() => Enumerable.Range(1, 10).Select(c => Last("column " + c + ":")).ToArray();
     public int Number(string prefix) => int.Parse(Regex.Match(Last(prefix), @"-?\d+").Value);
 
     public void NoErrors() => Assert.DoesNotContain("error:", Output);
