@@ -76,16 +76,16 @@ public class adcolonyadrequest : MonoBehaviour
 
             // Each event restarts the retry, so only the newest 120-second delay leads to a
             // request.
-            StopCoroutine(RequestVedioAd());
-            StartCoroutine(RequestVedioAd());
+            StopCoroutine("RequestVedioAd");
+            StartCoroutine("RequestVedioAd");
         };
 
         AdColony.Ads.OnOpened += (InterstitialAd ad_) =>
         {
             Debug.Log("AdColony.Ads.OnOpened called");
             AdColonyAvailable = false;
-            StopCoroutine(RequestVedioAd());
-            StartCoroutine(RequestVedioAd());
+            StopCoroutine("RequestVedioAd");
+            StartCoroutine("RequestVedioAd");
         };
 
         AdColony.Ads.OnExpiring += (InterstitialAd ad_) =>
@@ -95,8 +95,8 @@ public class adcolonyadrequest : MonoBehaviour
             //We need to ask AdColony for a new ad, to be able to show a new ad.
             Ad = null;
             AdColonyAvailable = false;
-            StopCoroutine(RequestVedioAd());
-            StartCoroutine(RequestVedioAd());
+            StopCoroutine("RequestVedioAd");
+            StartCoroutine("RequestVedioAd");
         };
 
         AdColony.Ads.OnIAPOpportunity += (InterstitialAd ad_, string iapProductId_, AdsIAPEngagementType engagement_) =>
@@ -112,14 +112,14 @@ public class adcolonyadrequest : MonoBehaviour
             {
                 PlayerPrefs.SetInt("AdColonyRewarded", 1);
                 Ad = null;
-                StopCoroutine(RequestVedioAd());
-                StartCoroutine(RequestVedioAd());
+                StopCoroutine("RequestVedioAd");
+                StartCoroutine("RequestVedioAd");
             }
             else
             {
                 Ad = null;
-                StopCoroutine(RequestVedioAd());
-                StartCoroutine(RequestVedioAd());
+                StopCoroutine("RequestVedioAd");
+                StartCoroutine("RequestVedioAd");
             }
         };
 

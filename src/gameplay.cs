@@ -20,14 +20,14 @@ public class gameplay : MonoBehaviour
     public static Vector3[] found_pos = new Vector3[8];
     /// <summary>
     /// Gesture state shared by every card: 0 idle, 1 pressed, 2 dragging, 3 released, 4 handled as
-    /// a tap, 5 handled as a drop. It returns to 0 only in back_in_play or back_in_play1, so new
-    /// presses are ignored until the move animation has finished.
+    /// a tap, 5 handled as a drop. It returns to 0 in back_in_play or back_in_play1, or at the end
+    /// of vibrate's shake, so new presses are ignored until the move animation has finished.
     /// </summary>
     public static int interact = 0;
     /// <summary>
     /// Chooses the follow-up coroutine in OnMouseUp: 0 runs back_in_play, which snaps the card to
-    /// clk_mov_pos; 1 runs back_in_play1. A failed tap sets 3, which starts neither coroutine, and
-    /// interact then stays nonzero.
+    /// clk_mov_pos; 1 runs back_in_play1. A failed tap sets 3, which starts neither coroutine: the
+    /// shake that vibrate_fn starts resets interact and mouse_active instead.
     /// </summary>
     public static int mouse_active = 0;
     /// <summary>

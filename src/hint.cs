@@ -408,7 +408,7 @@ public class hint : MonoBehaviour
 
     /// <summary>
     /// Deducts the coins at most once per hint, even though several branches of wait call this.
-    /// CoinMove stays true until off_fn resets it.
+    /// CoinMove stays true until off_fn or the end of wait resets it.
     /// </summary>
     void CoinMovement(int HintCoin)
     {
@@ -812,8 +812,9 @@ public class hint : MonoBehaviour
             for (k = 0; k < fin_int.Count; k++)
             {
 				
-                // no_play counts matches against cards already hinted for a foundation. Any
-                // nonzero count blocks the move test below.
+                // no_play counts this source's matches against cards already hinted for a
+                // foundation. Any nonzero count blocks the move test below.
+                no_play = 0;
                 for (int s = 0; s < firstplay_hint.Count; s++)
                 {
                     if (final[k] == firstplay_hint[s])
@@ -1090,6 +1091,7 @@ public class hint : MonoBehaviour
         // hint_calc inserts at fixed indices. Setting hint_play back to 0 unlocks the hint button.
         hint_int = 0;
         no_play = 0;
+        CoinMove = false;
         final.Clear();
         fin_int.Clear();
         firstplay_hint.Clear();

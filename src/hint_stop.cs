@@ -135,6 +135,9 @@ public class hint_stop : MonoBehaviour
                 }
                 else if (win_script.won_flag != 8 && !time.LoseVar && !PlayerPrefs.HasKey("Warning"))
                 {
+                    // No deal follows until the warning is confirmed, so the new-deal button is
+                    // given back.
+                    _new_deal_.interactable = true;
                     // pop_up_int guards against opening a second pop-up over one already shown.
                     if(cardgen.pop_up_int == 0)
                     {
@@ -158,6 +161,7 @@ public class hint_stop : MonoBehaviour
             }
             else
             {
+                _new_deal_.interactable = true;
                 obj.ShopVideoAd();
                 // Remembered so ForVideoAd can retry this deal after the reward is granted.
                 RebetPressed = true;

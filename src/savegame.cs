@@ -464,10 +464,17 @@ public class savegame : MonoBehaviour
             // be resolved without this check.
             formatter.Binder = new SaveBinder();
             FileStream stream = File.Open(Application.persistentDataPath + "/gamesave.save", FileMode.Open);
-            // The cast fails unless the root object in the file is a SAVE. Any exception from
-            // Deserialize or from the cast leaves the file open, because Close is never reached.
-            SAVE data = (SAVE)formatter.Deserialize(stream);
-            stream.Close();
+            // The cast fails unless the root object in the file is a SAVE. The file is closed
+            // even when Deserialize or the cast throws.
+            SAVE data;
+            try
+            {
+                data = (SAVE)formatter.Deserialize(stream);
+            }
+            finally
+            {
+                stream.Close();
+            }
 
             // The card's position, tag and facing are set before the pile lists are rebuilt, so
             // every pile is refilled with cards that are already in place.
@@ -489,7 +496,7 @@ public class savegame : MonoBehaviour
                 }
                 else if (data.save_rotation[k] == false)
                 {
-                    GameObject.Find("" + data.save_card[k]).transform.parent.transform.rotation = new Quaternion(0, 0, 0, 0);
+                    GameObject.Find("" + data.save_card[k]).transform.parent.transform.rotation = Quaternion.identity;
                 }
         }
             

@@ -71,7 +71,7 @@ public class vibrate : MonoBehaviour
 				  
 				   yield return new WaitForSeconds(0.005f);  
 	
-                  LeanTween.move(gameplay.move, shake_left, 0.005f);
+                  LeanTween.move(gameplay.move, shake_right, 0.005f);
 	
                   
 				   yield return new WaitForSeconds(0.005f);

@@ -351,7 +351,7 @@ public class win_script : MonoBehaviour
 		yield return new WaitForSeconds(0.2f);
 		for (int k = 0; k < 104; k++) {
 			obj.card_array_tmp_first [k].transform.position = new Vector3 (0f, 10f, -5f);
-			obj.card_array_tmp_first [k].transform.rotation = new Quaternion (0f, 0f, 0f, 0f);
+			obj.card_array_tmp_first [k].transform.rotation = Quaternion.identity;
 
 		}
 		// win_counter picks one of four animations in turn: remainder 1 smiley, 2 ship, 0 stars, 3

@@ -318,6 +318,7 @@ public class winning_anim : MonoBehaviour {
 
     public void star_animation()
     {
+        cancel_invoke = 0;
         for (int a = 0; a < 6; a++)
         {
             GameObject.Find("star (0)").transform.GetChild(a).gameObject.SetActive(true);
@@ -410,8 +411,8 @@ public class winning_anim : MonoBehaviour {
     /// </summary>
     void instantiate_star()
     {
-        // cancel_invoke is not reset anywhere in this class. Once it reaches 15, the repeating
-        // invoke keeps firing but spawns nothing.
+        // cancel_invoke restarts with each star_animation. Once it reaches 15, the repeating
+        // invoke is cancelled.
         if (cancel_invoke < 15)
         {
             cancel_invoke++;
@@ -419,6 +420,10 @@ public class winning_anim : MonoBehaviour {
             GameObject star = Instantiate(GameObject.Find("star (0)"), GameObject.Find("pos" + cancel_invoke).transform.position, Quaternion.Euler(0, 0, 0));
             delete.Add(star);
             star.transform.localScale = new Vector3(scale, scale, 1f);
+        }
+        else
+        {
+            CancelInvoke("instantiate_star");
         }
     }
 
@@ -593,7 +598,7 @@ public class winning_anim : MonoBehaviour {
 
     /// <summary>
     /// Spawns a pair of butterflies whose wings are card sprites. h picks the cards h, h+13, h+26
-    /// and h+39, so 10 calls reach index 48 of obj.img. h is only ever increased.
+    /// and h+39, so 10 calls reach index 48 of obj.img. h is reset only by cancel().
     /// </summary>
     IEnumerator butterfly_move()
     {
@@ -633,7 +638,8 @@ public class winning_anim : MonoBehaviour {
     /// <summary>
     /// Stops the butterfly invoke and all coroutines, then destroys everything listed in one:
     /// butterflies, sword cards and ship cards. It also puts the flag and ship back where
-    /// ship_animation expects them. The delete and delete1 lists are not touched here.
+    /// ship_animation expects them, and restarts the butterfly counters. The delete and delete1
+    /// lists are not touched here.
     /// </summary>
     public void cancel()
     {
@@ -650,6 +656,8 @@ public class winning_anim : MonoBehaviour {
         Ship.transform.position = new Vector3(0, 1.18f, -5);
         Flag.SetActive(false);
         one.Clear();
+        count_inst = 0;
+        h = 0;
 
     }
 

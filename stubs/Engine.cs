@@ -27,6 +27,17 @@ namespace UnityEngine
         }
 
         public void StopCoroutine(IEnumerator routine) => coroutines.RemoveAll(c => c.routine == routine);
+
+        // By name: the method's routine, which StopCoroutine(name) can stop later.
+        public Coroutine StartCoroutine(string method)
+        {
+            var routine = (IEnumerator)GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(this, null);
+            Coroutine c = StartCoroutine(routine);
+            c.method = method;
+            return c;
+        }
+
+        public void StopCoroutine(string method) => coroutines.RemoveAll(c => c.method == method);
         public void StopAllCoroutines() => coroutines.Clear();
 
         public void Invoke(string method, float delay) => invokes.Add(new Engine.Invocation(method, Engine.time + delay, -1));
@@ -63,6 +74,7 @@ namespace UnityEngine
     public sealed class Coroutine
     {
         internal IEnumerator routine;
+        internal string method;
         internal MonoBehaviour owner;
         internal double resumeAt;
         internal int steppedFrame;

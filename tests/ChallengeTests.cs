@@ -31,9 +31,11 @@ public class ChallengeTests
     {
         var t = new Table();
         t.Run("--seed 1 --challenge 100 300 1000", Start, Tip, "wait 1", "tap diamond_1", "wait 1",
-            "press undo_script.UndoButton", "wait 2", "show", "press hint.HintButton", "wait 3", "show");
-        Assert.Equal(new[] { "990", "980" }, t.All("coins:"));
-        Assert.Equal("980", t.Last("text CoinsTextDisplay:"));
+            "press undo_script.UndoButton", "wait 2", "show", "press hint.HintButton", "wait 3", "show",
+            "wait 3", "press hint.HintButton", "wait 3", "show");
+        // Each hint costs, also one right after a hint whose card flew to its place.
+        Assert.Equal(new[] { "990", "980", "970" }, t.All("coins:"));
+        Assert.Equal("970", t.Last("text CoinsTextDisplay:"));
         t.NoErrors();
 
         var poor = new Table();
